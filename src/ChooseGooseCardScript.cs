@@ -20,12 +20,22 @@ public class ChooseGooseCardScript : MonoBehaviour
 	public bool Premium;
 	public TweenTransform prizeTween;
 	public bool tweenPlayed;
+	private Vector3 namePosition;
+	private Vector3 descPosition;
+
+	void Awake()
+	{
+		namePosition = NameLabel.transform.localPosition;
+		descPosition = DescLabel.transform.localPosition;
+	}
 
 	void OnEnable()
 	{
 		Reveal = false;
 		Rotation = 0;
 		tweenPlayed = false;
+		NameLabel.transform.localPosition = namePosition;
+		DescLabel.transform.localPosition = descPosition;
 		// Starting at 180 degrees keeps the card face down until the spin brings it round.
 		transform.localEulerAngles = new Vector3(0,180,0);
 	}
@@ -121,8 +131,7 @@ public class ChooseGooseCardScript : MonoBehaviour
 				ATKLabel.text = string.Empty;
 				DEFLabel.text = string.Empty;
 
-				// These label moves are never undone here, so a reused card keeps the shifted
-				// layout for later types.
+				// OnEnable puts these labels back for the next card.
 				NameLabel.transform.localPosition = new Vector3(0,-87.5f,0);
 				DescLabel.transform.localPosition = new Vector3(0,-133.5f,0);
 				break;

@@ -16,8 +16,7 @@ public class GachaManager
 	private readonly List<string[]> gacha = SQUtils.ReadTable("Gacha");
 	private readonly List<PartyInfo> parties = SQUtils.ReadTable("Parties").Select(row => new PartyInfo
 	{
-		title = row[0], description = row[1],
-		start = Utc(row[2]), end = Utc(row[3])
+		title = row[0], description = row[1], start = Utc(row[2]), end = Utc(row[3])
 	}).ToList();
 	private readonly Random random = new Random();
 

@@ -77,7 +77,7 @@ namespace UnityEngine
 		public GameObject gameObject = new GameObject();
 		public Transform transform { get { return gameObject.transform; } }
 
-		// Calls the script's method of that name, private or not, as the engine does.
+		// Calls the named method, private or not, as the engine does.
 		public void SendMessage(string methodName)
 		{
 			MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);

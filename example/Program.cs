@@ -3,7 +3,7 @@ using System;
 using System.Reflection;
 using UnityEngine;
 
-// The scene: each script gets a new widget in each widget field.
+// The scene: every widget field gets a new widget.
 public class ChestScreen
 {
 	public ChooseGooseCardScript Card = Make<ChooseGooseCardScript>();
@@ -33,11 +33,11 @@ public class ChestScreen
 
 	public void Send(string message)
 	{
-		foreach (MonoBehaviour script in new MonoBehaviour[] { Chest, Card, Popup })
+		foreach (MonoBehaviour script in new MonoBehaviour[] { Card, Chest, Popup })
 			script.SendMessage(message);
 	}
 
-	// Opens the chest, taps the card twice once it has grown, and runs frames until the spin ends.
+	// Opens the chest, taps the card twice when grown, and runs frames until the spin ends.
 	public void Run()
 	{
 		Chest.Hide = false;

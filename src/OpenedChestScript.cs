@@ -8,12 +8,12 @@ public class OpenedChestScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		// While hidden, the card is held face down and its spin stopped every frame, even if it
-		// was tapped.
+		// While hidden, the card is turned face down and its spin kept at the start every frame; a
+		// tap made now spins once the chest shows.
 		if (Hide)
 		{
 			ChooseGooseCard.transform.localEulerAngles = new Vector3(0,180,0);
-			ChooseGooseCard.Reveal = false;
+			ChooseGooseCard.Rotation = 0;
 		}
 		else
 		{

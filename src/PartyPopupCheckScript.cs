@@ -65,6 +65,7 @@ public class PartyPopupCheckScript : MonoBehaviour
 	public void OnDisable()
 	{
 		end = null;
+		latest = null;
 		partyNotification.gameObject.SetActive(false);
 	}
 

@@ -13,7 +13,7 @@ public class Tests
 		return new ChestScreen();
 	}
 
-	// Taps the card again and again, as each new chest does, and gathers its faces.
+	// Gathers the faces of 100 taps, each on a new chest.
 	private static HashSet<string> Faces(Chest chest)
 	{
 		var faces = new HashSet<string>();
@@ -43,16 +43,18 @@ public class Tests
 	}
 
 	[Fact]
-	public void HiddenChestHoldsCardFaceDownThenGrows()
+	public void HiddenTapDrawsOnceAndSpinsWhenTheChestGrows()
 	{
+		List<CardItem> cards = PlayerInfoScript.GetInstance().DeckManager.Cards;
+		int before = cards.Count;
 		ChestScreen screen = Open(Chest.Normal);
 		screen.Card.SendMessage("OnClick");
 		screen.Send("Update");
-		Assert.False(screen.Card.Reveal);
 		Assert.Equal(180, screen.Card.transform.localEulerAngles.y);
-		screen.Chest.Hide = false;
-		for (int i = 0; i < 60; i++)
-			screen.Send("Update");
+		screen.Card.SendMessage("OnClick");
+		screen.Run();
+		Assert.Equal(before + 1, cards.Count);
+		Assert.True(screen.Card.tweenPlayed);
 		Assert.Equal(1, screen.Chest.transform.localScale.x, 0.01);
 	}
 
@@ -77,7 +79,7 @@ public class Tests
 		Assert.Null(LeaderManager.Instance.AddNewLeader("leader_nobody"));
 	}
 
-	// The ended party comes first in the table: the title shows it is passed over.
+	// The ended party is first in the table; the title shows it is passed over.
 	[Fact]
 	public void PartyPopupShowsTheRunningPartyAndHidesWhenItEnds()
 	{
@@ -93,5 +95,7 @@ public class Tests
 		popup.partyNotification.gameObject.SetActive(true);
 		popup.OnDisable();
 		Assert.False(popup.partyNotification.gameObject.activeSelf);
+		popup.OnEnable();
+		Assert.NotNull(popup.end);
 	}
 }

@@ -93,33 +93,32 @@ public class ChooseGooseCardScript : MonoBehaviour
 
 	public void UpdateCard()
 	{
-		CardItem activeCard = CardData;
 		if (CardData != null)
 		{
 			NameLabel.text = CardData.Form.Name;
 			DescLabel.text = CardData.Description;
 			switch (CardData.Form.Type) {
 			case CardType.Creature:
-				CardFrame.mainTexture = SLOTResourceManager.GetInstance().LoadResource("Frames/" + activeCard.Form.FrameSpriteName) as Texture;
-				CardArt.mainTexture = SLOTResourceManager.GetInstance().LoadResource("Creatures/" + activeCard.Form.SpriteName) as Texture;
+				CardFrame.mainTexture = SLOTResourceManager.GetInstance().LoadResource("Frames/" + CardData.Form.FrameSpriteName) as Texture;
+				CardArt.mainTexture = SLOTResourceManager.GetInstance().LoadResource("Creatures/" + CardData.Form.SpriteName) as Texture;
 				TypeLabel.text = LORNETIALocalization.Get("!!CREATURE");
-				CostLabel.text = activeCard.Form.Cost.ToString();
-				ATKLabel.text = activeCard.ATK.ToString();
-				DEFLabel.text = activeCard.DEF.ToString();
+				CostLabel.text = CardData.Form.Cost.ToString();
+				ATKLabel.text = CardData.ATK.ToString();
+				DEFLabel.text = CardData.DEF.ToString();
 				break;
 			case CardType.Building:
-				CardFrame.mainTexture = SLOTResourceManager.GetInstance().LoadResource("Frames/" + activeCard.Form.FrameSpriteName) as Texture;
-				CardArt.mainTexture = SLOTResourceManager.GetInstance().LoadResource("Buildings/" + activeCard.Form.SpriteName) as Texture;
+				CardFrame.mainTexture = SLOTResourceManager.GetInstance().LoadResource("Frames/" + CardData.Form.FrameSpriteName) as Texture;
+				CardArt.mainTexture = SLOTResourceManager.GetInstance().LoadResource("Buildings/" + CardData.Form.SpriteName) as Texture;
 				TypeLabel.text = LORNETIALocalization.Get("!!BUILDING");
-				CostLabel.text = activeCard.Form.Cost.ToString();
+				CostLabel.text = CardData.Form.Cost.ToString();
 				ATKLabel.text = string.Empty;
 				DEFLabel.text = string.Empty;
 				break;
 			case CardType.Spell:
-				CardFrame.mainTexture = SLOTResourceManager.GetInstance().LoadResource("Frames/" + activeCard.Form.FrameSpriteName) as Texture;
-				CardArt.mainTexture = SLOTResourceManager.GetInstance().LoadResource("Spells/" + activeCard.Form.SpriteName) as Texture;
+				CardFrame.mainTexture = SLOTResourceManager.GetInstance().LoadResource("Frames/" + CardData.Form.FrameSpriteName) as Texture;
+				CardArt.mainTexture = SLOTResourceManager.GetInstance().LoadResource("Spells/" + CardData.Form.SpriteName) as Texture;
 				TypeLabel.text = LORNETIALocalization.Get("!!SPELL");
-				CostLabel.text = activeCard.Form.Cost.ToString();
+				CostLabel.text = CardData.Form.Cost.ToString();
 				ATKLabel.text = string.Empty;
 				DEFLabel.text = string.Empty;
 				break;

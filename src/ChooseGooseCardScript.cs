@@ -80,11 +80,10 @@ public class ChooseGooseCardScript : MonoBehaviour
 
 	public void UpdateLeader(LeaderItem leader)
 	{
-		var leaderRef = leader.Form;
-		NameLabel.text = leaderRef.Name;
+		NameLabel.text = leader.Form.Name;
 		DescLabel.text = leader.Description;
-		CardFrame.mainTexture = SLOTResourceManager.GetInstance().LoadResource("Frames/" + leaderRef.FrameSpriteName) as Texture;
-		CardArt.mainTexture = SLOTResourceManager.GetInstance().LoadResource("Creatures/" + leaderRef.SpriteName) as Texture;
+		CardFrame.mainTexture = SLOTResourceManager.GetInstance().LoadResource("Frames/" + leader.Form.FrameSpriteName) as Texture;
+		CardArt.mainTexture = SLOTResourceManager.GetInstance().LoadResource("Creatures/" + leader.Form.SpriteName) as Texture;
 		TypeLabel.text = LORNETIALocalization.Get("!!HERO");
 		CostLabel.text = string.Empty;
 		ATKLabel.text = string.Empty;

@@ -19,7 +19,7 @@ public class OpenedChestScript : MonoBehaviour {
 		{
 			// Grows the opened chest toward full size, moving a tenth of the way scaled by frame
 			// time.
-			transform.localScale = Vector3.Lerp(transform.localScale, new Vector3(1f,1f,1f), Time.deltaTime*10);
+			transform.localScale = Vector3.Lerp(transform.localScale, Vector3.one, Time.deltaTime*10);
 		}
 	}
 }

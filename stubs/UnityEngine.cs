@@ -22,7 +22,7 @@ namespace UnityEngine
 	public struct Vector3
 	{
 		public float x, y, z;
-		public static readonly Vector3 zero = new Vector3(0, 0, 0);
+		public static readonly Vector3 zero = new Vector3(0, 0, 0), one = new Vector3(1, 1, 1);
 
 		public Vector3(float x, float y, float z)
 		{
@@ -58,7 +58,7 @@ namespace UnityEngine
 	public class Transform
 	{
 		public Vector3 localPosition, localEulerAngles;
-		public Vector3 localScale = new Vector3(1, 1, 1);
+		public Vector3 localScale = Vector3.one;
 	}
 
 	public class GameObject : Object
